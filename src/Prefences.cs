@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Prefences : MonoBehaviour {
+    public static Prefences p;
+    
+	bool _isSoundActive;
+	bool _isSwipeActive;
+
+	void Awake() {
+        p = this;
+
+		// Turns sound back on at every launch, so a saved off setting is lost.
+		setSound(true);
+		
+	}
+	
+	public void setSound(bool val) {
+		PlayerPrefs.SetInt("isSoundActive", val ? 1 : 0);
+	}
+	
+	public bool IsSoundActive() {
+		// An unset key reads as 1, so sound is on by default.
+		return PlayerPrefs.GetInt("isSoundActive", 1) == 1 ;
+	}
+
+	 }

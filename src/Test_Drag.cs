@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Test_Drag : MonoBehaviour {
+	float speed;
+	// Use this for initialization
+	void Start () {
+
+		speed = 10.0f;
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		int touchCount = Input.touchCount;
+		if (touchCount > 0) {
+			for(int i=0 ; i<touchCount ; i++) {
+				Touch touch = Input.GetTouch(i);
+
+				if(touch.phase == TouchPhase.Moved) 
+				{
+					// Scales the finger's per-frame pixel delta by speed and frame time, so a 5
+					// pixel drag at speed 10 and 0.02 s moves 1 unit.
+					float movX = touch.deltaPosition.x * speed * Time.deltaTime;
+					float movY = touch.deltaPosition.y * speed * Time.deltaTime;
+					
+					// Only touches with a negative screen y move the object, and Unity screen
+					// coordinates start at zero at the bottom, so this branch never runs.
+					if(touch.position.y < 0)
+					{
+						transform.Translate(new Vector3(movX, movY, -2));
+					}
+					
+				}	
+			}
+
+			
+	   } 
+
+	}
+}
