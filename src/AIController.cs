@@ -26,7 +26,7 @@ public class AIController : MonoBehaviour {
 		if (!goal_Script.iscollision){
 			StartCoroutine(UpdateAI());
 		}
-	
+		MoveAIPlayer(transform);
 	}
 	/// <summary>
 	/// A new coroutine starts every frame while no goal is pending. It attacks while the puck is in

@@ -22,6 +22,9 @@ public class ScoreMangerScript : MonoBehaviour {
 		screRed_Text.text = scoreRed.ToString();
 		scoreGreen_Text.text = scoreGreen.ToString();
 		
+		// The result panel is still hidden on the frame a side first reaches seven: win() starts once, 3 s on.
+		if ((scoreRed >= 7 || scoreGreen >= 7) && !youwinText.activeSelf)
+			StartCoroutine(win(3));
 		// Red reaching seven shows a win and green reaching seven shows a loss. Both checks repeat
 		// every frame once a score is reached.
 		if (scoreRed >= 7)

@@ -49,9 +49,8 @@ public class SfxPlayer : MonoBehaviour {
 	{
 		if(Prefences.p.IsSoundActive())
 		{
-			// Rotates over indices 0 to size-2, so the last source is never used; with size 1 the
-			// index stays 0.
-			if(++activeIndex > size-2)
+			// Rotates over all the sources, indices 0 to size-1.
+			if(++activeIndex > size-1)
 			{
 				activeIndex=0;
 			}

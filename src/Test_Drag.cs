@@ -24,9 +24,8 @@ public class Test_Drag : MonoBehaviour {
 					float movX = touch.deltaPosition.x * speed * Time.deltaTime;
 					float movY = touch.deltaPosition.y * speed * Time.deltaTime;
 					
-					// Only touches with a negative screen y move the object, and Unity screen
-					// coordinates start at zero at the bottom, so this branch never runs.
-					if(touch.position.y < 0)
+					// Only touches in the lower half of the screen move the object.
+					if(touch.position.y < Screen.height / 2)
 					{
 						transform.Translate(new Vector3(movX, movY, -2));
 					}

@@ -22,9 +22,8 @@ public class TouchDragTransform : MonoBehaviour {
 			
 		if(touch.phase == TouchPhase.Moved) 
 		{
-				// Screen y is never negative, so the red paddle is never moved here; any touch
-				// above the bottom row moves the green paddle.
-				if (touch.position.y<0)
+				// The lower half of the screen moves the red paddle, the upper half the green one.
+				if (touch.position.y<Screen.height / 2)
 					
 					{ 
 						// ScreenToWorldPoint keeps the camera's z, so the paddle takes on the
@@ -32,7 +31,7 @@ public class TouchDragTransform : MonoBehaviour {
 						playerRed.transform.position=Camera.main.ScreenToWorldPoint(touch.position);
 
 					}
-					if(touch.position.y>0)
+					if(touch.position.y>Screen.height / 2)
 						
 					{ 
 						playerGreen.transform.position=Camera.main.ScreenToWorldPoint(touch.position);
