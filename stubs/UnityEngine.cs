@@ -383,7 +383,7 @@ namespace UnityEngine
 	{
 		public static readonly List<(string name, Action build)> scenes = new List<(string name, Action build)>();
 		public static bool quit;
-		public static int frameCount;
+		internal static int frameCount;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Routine> routines = new List<Routine>();
