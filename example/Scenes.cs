@@ -91,10 +91,11 @@ public static class Scenes
 		var shockWave = Make("shockWave", 0, -20).AddComponent<ParticleSystem>();
 		shockWave.gameObject.AddComponent<Renderer>();
 		Material sparksMaterial = new Material(), shockWaveMaterial = new Material();
-		// The six walls, one unit thick, around the table and beside the two goal mouths (|x| < 1.73).
-		foreach (var (name, x, y, width, height) in new[] { ("LeftWall", -3.86f, -0.725f, 1f, 12.55f), ("RightWall", 3.86f, -0.725f, 1f, 12.55f),
-			("BackLeft", -2.545f, 5.05f, 1.63f, 1f), ("BackRight", 2.545f, 5.05f, 1.63f, 1f),
-			("FrontLeftwalls", -2.545f, -6.5f, 1.63f, 1f), ("FrontRightwalls", 2.545f, -6.5f, 1.63f, 1f) })
+		// The six walls around the table and beside the two goal mouths (|x| < 1.73), four units thick, so that
+		// the fastest puck (0.6 a step) never passes a wall's middle.
+		foreach (var (name, x, y, width, height) in new[] { ("LeftWall", -5.36f, -0.725f, 4f, 18.55f), ("RightWall", 5.36f, -0.725f, 4f, 18.55f),
+			("BackLeft", -2.545f, 6.55f, 1.63f, 4f), ("BackRight", 2.545f, 6.55f, 1.63f, 4f),
+			("FrontLeftwalls", -2.545f, -8f, 1.63f, 4f), ("FrontRightwalls", 2.545f, -8f, 1.63f, 4f) })
 		{
 			var wall = Make(name, x, y);
 			wall.AddComponent<BoxCollider2D>().size = new Vector2(width, height);

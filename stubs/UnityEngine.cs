@@ -298,16 +298,20 @@ namespace UnityEngine
 	public abstract class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		internal abstract Vector2 Closest(Vector2 p);
+		internal abstract bool Contains(Vector2 p);
+		// The nearest point of the outline, and the outward normal there.
+		internal abstract Vector2 Surface(Vector2 p, out Vector2 normal);
 	}
 
 	public class CircleCollider2D : Collider2D
 	{
 		public float radius = 0.5f;
-		internal override Vector2 Closest(Vector2 p)
+		internal override bool Contains(Vector2 p) => (p - (Vector2)transform.position).magnitude < radius;
+		internal override Vector2 Surface(Vector2 p, out Vector2 normal)
 		{
 			Vector2 c = transform.position, d = p - c;
-			return d.magnitude <= radius ? p : c + d * (radius / d.magnitude);
+			normal = d.magnitude > 0 ? d / d.magnitude : new Vector2(1, 0);
+			return c + normal * radius;
 		}
 	}
 
@@ -315,10 +319,26 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = new Vector2(1, 1);
-		internal override Vector2 Closest(Vector2 p)
+		internal override bool Contains(Vector2 p) =>
+			Math.Abs(p.x - transform.position.x) < size.x / 2 && Math.Abs(p.y - transform.position.y) < size.y / 2;
+
+		// From inside, or on the outline, the nearest face.
+		internal override Vector2 Surface(Vector2 p, out Vector2 normal)
 		{
-			Vector3 c = transform.position;
-			return new Vector2(Mathf.Clamp(p.x, c.x - size.x / 2, c.x + size.x / 2), Mathf.Clamp(p.y, c.y - size.y / 2, c.y + size.y / 2));
+			Vector2 c = transform.position, half = size / 2, d = p - c;
+			if (Math.Abs(d.x) > half.x || Math.Abs(d.y) > half.y)
+			{
+				var point = new Vector2(Mathf.Clamp(p.x, c.x - half.x, c.x + half.x), Mathf.Clamp(p.y, c.y - half.y, c.y + half.y));
+				normal = (p - point) / (p - point).magnitude;
+				return point;
+			}
+			if (half.x - Math.Abs(d.x) < half.y - Math.Abs(d.y))
+			{
+				normal = new Vector2(d.x < 0 ? -1 : 1, 0);
+				return new Vector2(c.x + normal.x * half.x, p.y);
+			}
+			normal = new Vector2(0, d.y < 0 ? -1 : 1);
+			return new Vector2(p.x, c.y + normal.y * half.y);
 		}
 	}
 
@@ -450,7 +470,7 @@ namespace UnityEngine
 			var camera = Camera.main;
 			if (camera == null) return;
 			Vector2 p = camera.ScreenToWorldPoint(Input.mousePosition);
-			pressed = Objects.FirstOrDefault(o => o.components.OfType<Collider2D>().Any(c => (c.Closest(p) - p).magnitude < 0.0001f));
+			pressed = Objects.FirstOrDefault(o => o.components.OfType<Collider2D>().Any(c => c.Contains(p)));
 			pressed?.Send("OnMouseDown");
 		}
 
@@ -509,25 +529,28 @@ namespace UnityEngine
 					var other = circle == colliders[i] ? colliders[j] : colliders[i];
 					if (circle == null || circle.gameObject == other.gameObject || !circle.gameObject.active || !other.gameObject.active
 						|| circle.rigidbody2D == null && other.rigidbody2D == null) continue;
-					Vector2 centre = circle.transform.position, point = other.Closest(centre), normal = centre - point;
-					if (normal.magnitude >= circle.radius) { contacts.Remove((circle, other)); continue; }
-					if (!contacts.Add((circle, other))) continue;
-					if (normal.magnitude < 0.0001f) normal = centre - (Vector2)other.transform.position;
-					Meet(circle, other, point, normal / normal.magnitude);
+					Vector2 centre = circle.transform.position, point = other.Surface(centre, out var normal);
+					if (!other.Contains(centre) && (centre - point).magnitude >= circle.radius) { contacts.Remove((circle, other)); continue; }
+					Meet(circle, other, point, normal);
 				}
 		}
 
-		// The normal points from b towards a.
+		// The normal points from b towards a. Bodies bounce at every step of an overlap; the messages go once a contact.
 		static void Meet(Collider2D a, Collider2D b, Vector2 point, Vector2 normal)
 		{
-			if (a.isTrigger || b.isTrigger)
+			bool trigger = a.isTrigger || b.isTrigger;
+			if (!trigger)
+			{
+				Bounce(a.rigidbody2D, normal);
+				Bounce(b.rigidbody2D, normal * -1);
+			}
+			if (!contacts.Add((a, b))) return;
+			if (trigger)
 			{
 				a.gameObject.Send("OnTriggerEnter2D", b);
 				b.gameObject.Send("OnTriggerEnter2D", a);
 				return;
 			}
-			Bounce(a.rigidbody2D, normal);
-			Bounce(b.rigidbody2D, normal * -1);
 			a.gameObject.Send("OnCollisionEnter2D", Contact(b.gameObject, point, normal));
 			b.gameObject.Send("OnCollisionEnter2D", Contact(a.gameObject, point, normal * -1));
 		}
