@@ -123,7 +123,7 @@ public static class Scenes
 
 		var green = Make("playerGreen", 0, 3.8f);
 		green.AddComponent<CircleCollider2D>();
-		green.AddComponent<Rigidbody2D>().mass = 100;
+		green.AddComponent<Rigidbody2D>().mass = 40;
 		green.AddComponent<playerGreenScript>();
 		var ai = green.AddComponent<AIController>();
 		ai.puck = puck;

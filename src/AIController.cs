@@ -23,14 +23,14 @@ public class AIController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (!goal_Script.iscollision){
+		if (!goal_Script.iscollision && !MoveAI){
 			StartCoroutine(UpdateAI());
 		}
 		MoveAIPlayer(transform);
 	}
 	/// <summary>
-	/// A new coroutine starts every frame while no goal is pending. It attacks while the puck is in
-	/// the AI half (y above -0.7) and defends otherwise.
+	/// A new coroutine starts every frame while no goal is pending and no attack is waiting. It
+	/// attacks while the puck is in the AI half (y above -0.7) and defends otherwise.
 	/// </summary>
 	IEnumerator UpdateAI(){
 		bool hit = true;
@@ -58,7 +58,9 @@ public class AIController : MonoBehaviour {
 				// The impulse scales with the level's Y velocity. At easy that is 3 * 400 = 1200
 				// times the offset.
 				gameObject.rigidbody2D.AddForce (dir * AiLevelController.AiPlayerYvelocity * 400, ForceMode2D.Impulse);
+				MoveAI = true;
 				yield return new WaitForSeconds (waitTime);
+				MoveAI = false;
 						
 				dir = basePosition.transform.position - transform.position;
 				gameObject.rigidbody2D.velocity = dir * AiLevelController.AiPlayerYvelocity;

@@ -43,6 +43,5 @@ public class AiLevelController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		puckVelocity = 10f;
 	}
 }

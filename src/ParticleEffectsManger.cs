@@ -114,6 +114,7 @@ public class ParticleEffectsManger : MonoBehaviour {
 		Vector3 position = new Vector3 (col.contacts[0].point.x, col.contacts[0].point.y, 5f);
 		ps = Instantiate (ParticlesOnCollision, position, Quaternion.identity) as ParticleSystem;
 		sw = Instantiate (ShockWave, position, Quaternion.identity) as ParticleSystem;
+		Destroy(sw.gameObject, 1f);
 		
 		StartCoroutine(WaitASec(0.5f,ps));
 	}
@@ -125,7 +126,7 @@ public class ParticleEffectsManger : MonoBehaviour {
 	/// </summary>
 	IEnumerator WaitASec(float waitTime,ParticleSystem ps){
 	yield return new WaitForSeconds(waitTime);
-	Destroy(ps, waitTime);
+	Destroy(ps.gameObject, waitTime);
 	redW.SetActive(false);
 	redWB.SetActive(false);
 	greenW.SetActive(false);

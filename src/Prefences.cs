@@ -9,8 +9,8 @@ public class Prefences : MonoBehaviour {
 	void Awake() {
         p = this;
 
-		// Turns sound back on at every launch, so a saved off setting is lost.
-		setSound(true);
+		// Keeps the saved setting at every launch; sound is on until it is turned off.
+		setSound(IsSoundActive());
 		
 	}
 	

@@ -27,7 +27,7 @@ public class Test_Drag : MonoBehaviour {
 					// Only touches in the lower half of the screen move the object.
 					if(touch.position.y < Screen.height / 2)
 					{
-						transform.Translate(new Vector3(movX, movY, -2));
+						transform.Translate(new Vector3(movX, movY, 0));
 					}
 					
 				}	

@@ -26,15 +26,14 @@ public class TouchDragTransform : MonoBehaviour {
 				if (touch.position.y<Screen.height / 2)
 					
 					{ 
-						// ScreenToWorldPoint keeps the camera's z, so the paddle takes on the
-						// camera depth as well as the touch position.
-						playerRed.transform.position=Camera.main.ScreenToWorldPoint(touch.position);
+						// Only the touch's x and y are taken: the paddle stays at z 0, in front of the camera.
+						playerRed.transform.position=(Vector2)Camera.main.ScreenToWorldPoint(touch.position);
 
 					}
 					if(touch.position.y>Screen.height / 2)
 						
 					{ 
-						playerGreen.transform.position=Camera.main.ScreenToWorldPoint(touch.position);
+						playerGreen.transform.position=(Vector2)Camera.main.ScreenToWorldPoint(touch.position);
 
 					}
 		}

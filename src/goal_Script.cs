@@ -90,7 +90,7 @@ public class goal_Script : MonoBehaviour {
 				GreenGoaldParticleSystem.SetActive(true);
 				ScoreMangerScript.scoreRed++; 
 				
-				goalText.transform.rotation = new Quaternion (0, 0, 0, 0);
+				goalText.transform.rotation = Quaternion.identity;
 				goalText.transform.position= new Vector2(00.03f,-0.03f);
 			}
 			if(gameObject.name=="FrontGoal")
@@ -135,7 +135,7 @@ public class goal_Script : MonoBehaviour {
 		yield return new WaitForSeconds (waitTime);
 		RedGoalParticleSystem.SetActive (false);
 		GreenGoaldParticleSystem.SetActive (false);
-		goalText.transform.rotation = new Quaternion (0, 0, 0, 0);
+		goalText.transform.rotation = Quaternion.identity;
 		goalText.SetActive(false);
 		if(ScoreMangerScript.scoreGreen<7 && ScoreMangerScript.scoreRed<7)
 		{

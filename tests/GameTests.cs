@@ -91,16 +91,17 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData("easy", 0, 3f)]
-	[InlineData("medium", 1, 5f)]
-	[InlineData("hard", 2, 7f)]
-	public void LevelStoresItsNumberReportsPlayingAndSetsTheAiSpeed(string level, int number, float speed)
+	[InlineData("easy", 0, 3f, 13f)]
+	[InlineData("medium", 1, 5f, 17f)]
+	[InlineData("hard", 2, 7f, 40f)]
+	public void LevelStoresItsNumberReportsPlayingAndSetsTheAiSpeed(string level, int number, float speed, float puckSpeed)
 	{
 		Play("p1", level);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(number, PlayerPrefs.GetInt("AiLevel", -1));
 		Assert.Equal(1, Count("ad: onPlayingG"));
 		Assert.Equal(speed, AiLevelController.AiPlayerXvelocity);
+		Assert.Equal(puckSpeed, AiLevelController.puckVelocity);
 	}
 
 	[Fact]
@@ -142,9 +143,11 @@ public class GameTests
 		drag.playerGreen = new GameObject("green");
 		Run("touch 0 100 200", "touch 0 110 210");
 		Near(-2.5f, -4.9f, drag.playerRed.transform.position);
+		Assert.Equal(0, drag.playerRed.transform.position.z);
 		Near(0, 0, drag.playerGreen.transform.position);
 		Run("lift 0", "touch 1 500 900", "touch 1 510 910");
 		Near(1.5f, 2.1f, drag.playerGreen.transform.position);
+		Assert.Equal(0, drag.playerGreen.transform.position.z);
 		Near(-2.5f, -4.9f, drag.playerRed.transform.position);
 	}
 
@@ -155,6 +158,7 @@ public class GameTests
 		dragged.AddComponent<Test_Drag>();
 		Run("touch 0 100 200", "touch 0 105 200");
 		Near(1, 0, dragged.transform.position);
+		Assert.Equal(0, dragged.transform.position.z);
 		Run("touch 0 105 900");
 		Near(1, 0, dragged.transform.position);
 	}
@@ -184,6 +188,9 @@ public class GameTests
 		float before = Vector3.Distance(green.transform.position, puck.transform.position);
 		Run("wait 0.1");
 		Assert.True(Vector3.Distance(green.transform.position, puck.transform.position) < before / 2);
+		var struck = green.transform.position;
+		Run("wait 1");
+		Near(struck.x, struck.y, green.transform.position);
 	}
 
 	[Fact]
