@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class playerGreenScript : MonoBehaviour {
 	private Vector2 positionLastFrame;
-	public static Vector2 veloctiy_of_player ;
+	public static Vector2 velocity_of_player ;
 	
 	
 	
@@ -39,7 +39,7 @@ public class playerGreenScript : MonoBehaviour {
 		Vector2 temp = transform.position;
 		
 		// Velocity in units per second, for example a 0.1 unit move in a 0.02 s step gives 5.
-		veloctiy_of_player = (temp - positionLastFrame) / Time.deltaTime;
+		velocity_of_player = (temp - positionLastFrame) / Time.deltaTime;
 		
 		positionLastFrame = transform.position;
 		

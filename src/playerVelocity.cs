@@ -3,7 +3,7 @@ using UnityEngine;
 public class playerVelocity : MonoBehaviour {
 	private Vector2 positionLastFrame;
 
-	public static Vector2 veloctiy_of_player;
+	public static Vector2 velocity_of_player;
 
 	void Start () 
 	{
@@ -34,7 +34,7 @@ public class playerVelocity : MonoBehaviour {
 		Vector2 temp = transform.position;
 		
 		// Shares its static name with playerGreenScript but is a separate field.
-		veloctiy_of_player = (temp - positionLastFrame) / Time.deltaTime;
+		velocity_of_player = (temp - positionLastFrame) / Time.deltaTime;
 		
 		positionLastFrame = transform.position;
 	}
