@@ -20,7 +20,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	public void changeSceneTo(int scene)
 	{
 		// The ad placement is reported only when the screen state changes, not on every click.
-		if(splash.str != "OnPlaying")
+		if(splash.currentState != "OnPlaying")
 		{
 			splash.screenState("OnPlaying");
 			NeocortexData.Neocortex.onPlayingG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);

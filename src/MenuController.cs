@@ -14,7 +14,7 @@ public class MenuController : MonoBehaviour {
 
 		// Runs every frame, but reports the menu placement only once per entry into the menu
 		// state.
-		if(splash.str != "OnMenu")
+		if(splash.currentState != "OnMenu")
 		{
 			splash.screenState("OnMenu");
 			NeocortexData.Neocortex.onMainMenuG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);

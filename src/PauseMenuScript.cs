@@ -38,7 +38,7 @@ public class PauseMenuScript : MonoBehaviour {
 		panel.SetActive(false);
 		Time.timeScale =1f;
 		
-		if(splash.str != "OnPlaying")
+		if(splash.currentState != "OnPlaying")
 		{
 			splash.screenState("OnPlaying");
 		NeocortexData.Neocortex.onPlayingG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);
@@ -49,7 +49,7 @@ public class PauseMenuScript : MonoBehaviour {
 	public void quitButtonOnClickEvent(){
 		SfxPlayer.instance.playSound(SfxPlayer.instance.clickSound);
 		MusicPlayer.mp.Play(MusicPlayer.mp.MenuScreenSound);
-		if(splash.str != "OnMenu")
+		if(splash.currentState != "OnMenu")
 		{
 			splash.screenState("OnMenu");
 		NeocortexData.Neocortex.onMainMenuG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);
@@ -61,7 +61,7 @@ public class PauseMenuScript : MonoBehaviour {
 
 	public void pauseButtonOnClickEvent(){
 		DragTransform2.Touch_enabled=false;
-		if(splash.str != "OnPause")
+		if(splash.currentState != "OnPause")
 		{
 			splash.screenState("OnPause");
 			NeocortexData.Neocortex.onPauseMenuG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);

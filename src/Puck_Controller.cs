@@ -11,7 +11,7 @@ public class Puck_Controller : MonoBehaviour {
 	
 
 	void Awake(){
-		if(splash.str != "OnPlaying")
+		if(splash.currentState != "OnPlaying")
 		{
 			splash.screenState("OnPlaying");
 			NeocortexData.Neocortex.onPauseMenuG(NeocortexData.Neocortex.AdPlacement.AdPlacement0);

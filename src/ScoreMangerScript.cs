@@ -52,7 +52,7 @@ public class ScoreMangerScript : MonoBehaviour {
 
 	IEnumerator win(float waitTime){
 		yield return new WaitForSeconds(waitTime);
-		if(splash.str != "OnGameOver")
+		if(splash.currentState != "OnGameOver")
 		{
 			splash.screenState("OnGameOver");
 			

@@ -4,25 +4,25 @@ using System.Collections;
 public class splash : MonoBehaviour
 	{
 	public static System.Action<string> adState;
-	public static string str;
+	public static string currentState;
 		
 		void Start () 
 		{
-		// Notifies any adState listener and records the state in str.
+		// Notifies any adState listener and records the state in currentState.
 		screenState("OnBecomeActive");
 		
 		StartCoroutine(switchSplash());
 		}
-	public static void screenState(string str1)
+	public static void screenState(string state)
 	{
-		str = str1;
+		currentState = state;
 		
 		if (adState != null)
 		{
 			
-			adState(str1);
+			adState(state);
 		}
-		Debug.Log("state " + str);
+		Debug.Log("state " + currentState);
 	}
 	IEnumerator switchSplash ()
 		{
