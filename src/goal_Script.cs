@@ -91,7 +91,7 @@ public class goal_Script : MonoBehaviour {
 				ScoreMangerScript.scoreRed++; 
 				
 				goalText.transform.rotation = Quaternion.identity;
-				goalText.transform.position= new Vector2(00.03f,-0.03f);
+				goalText.transform.position= new Vector2(0.03f,-0.03f);
 			}
 			if(gameObject.name=="FrontGoal")
 			{
@@ -104,7 +104,7 @@ public class goal_Script : MonoBehaviour {
 				// A rotation quaternion with z -180 and w 0 normalizes to a half turn, so the text
 				// faces the other player.
 				goalText.transform.rotation = new Quaternion (0, 0, -180, 0);
-				goalText.transform.position= new Vector2(00.03f,-1.5f);
+				goalText.transform.position= new Vector2(0.03f,-1.5f);
 			}
 			
 			// At seven the match is over, so neither the goal text nor, later, the puck is shown
