@@ -33,8 +33,6 @@ public class AIController : MonoBehaviour {
 	/// attacks while the puck is in the AI half (y above -0.7) and defends otherwise.
 	/// </summary>
 	IEnumerator UpdateAI(){
-		bool hit = true;
-
 		float waitTime=2f;
 
 		Vector3 pos;
@@ -80,7 +78,6 @@ public class AIController : MonoBehaviour {
 			dir = pos - transform.position;
 			gameObject.rigidbody2D.velocity = dir * 0.1f;
 			gameObject.transform.Translate(new Vector3(puck.transform.rigidbody2D.velocity.x/60,0,0));
-			hit = false;
 			yield return null;
 		}
 

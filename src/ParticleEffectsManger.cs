@@ -112,8 +112,8 @@ public class ParticleEffectsManger : MonoBehaviour {
 		ShockWave.renderer.material = ShockWaveMaterial;
 		// The effects are placed at the contact point at a fixed depth of z = 5.
 		Vector3 position = new Vector3 (col.contacts[0].point.x, col.contacts[0].point.y, 5f);
-		ps = Instantiate (ParticlesOnCollision, position, Quaternion.identity) as ParticleSystem;
-		sw = Instantiate (ShockWave, position, Quaternion.identity) as ParticleSystem;
+		ps = Instantiate (ParticlesOnCollision, position, Quaternion.identity);
+		sw = Instantiate (ShockWave, position, Quaternion.identity);
 		Destroy(sw.gameObject, 1f);
 		
 		StartCoroutine(WaitASec(0.5f,ps));

@@ -56,10 +56,9 @@ public class Puck_Controller : MonoBehaviour {
 		SfxPlayer.instance.playSound(SfxPlayer.instance.collisionSound);
 		// A paddle hit adds an impulse of 40 times that paddle's recorded velocity on top of the
 		// physics bounce.
-		Vector2 vel = playerVelocity.velocity_of_player;
 		if (col.gameObject.name == "playerRed") {
 
-			rigidbody2D.AddForce(vel*40, ForceMode2D.Impulse);
+			rigidbody2D.AddForce(playerVelocity.velocity_of_player*40, ForceMode2D.Impulse);
 		}
 		if (col.gameObject.name == "playerGreen") {
 			rigidbody2D.AddForce(playerGreenScript.velocity_of_player*40, ForceMode2D.Impulse);
